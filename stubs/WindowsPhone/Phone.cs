@@ -100,8 +100,20 @@ namespace Microsoft.Phone.Shell
 
         public event EventHandler<LaunchingEventArgs> Launching;
         public event EventHandler<ClosingEventArgs> Closing;
+#pragma warning disable CS0067 // The console phone never sends the app to the background.
         public event EventHandler<ActivatedEventArgs> Activated;
         public event EventHandler<DeactivatedEventArgs> Deactivated;
+#pragma warning restore CS0067
+
+        internal void Launch()
+        {
+            Launching?.Invoke(this, new LaunchingEventArgs());
+        }
+
+        internal void Close()
+        {
+            Closing?.Invoke(this, new ClosingEventArgs());
+        }
     }
 
     public class LaunchingEventArgs : EventArgs

@@ -31,6 +31,7 @@ namespace Test_your_math
         /// </summary>
         private string level = "LLLLLL";
         private int time;
+        private DispatcherTimer timer;
 
         public Page1()
         {
@@ -45,6 +46,13 @@ namespace Test_your_math
             // equals(). That branch uses the widest ranges.
             NavigationContext.QueryString.TryGetValue("lev", out level);   
             } 
+
+        protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
+        {
+            base.OnNavigatedFrom(e);
+            if (e.NavigationMode == System.Windows.Navigation.NavigationMode.Back)
+                timer.Stop();
+        }
 
         /// <summary>
         /// Sets up the next problem, or ends the quiz. It is called once on load and then after
@@ -151,6 +159,7 @@ namespace Test_your_math
                 button10.IsEnabled = false;
                 button11.IsEnabled = false;
                 button12.IsEnabled = false;            
+                timer.Stop();
             }
         }
 
@@ -275,11 +284,12 @@ namespace Test_your_math
 
         /// <summary>
         /// The timer is started from the constructor, so the elapsed time counts from page
-        /// creation, not from the first problem. Ticks are whole seconds.
+        /// creation, not from the first problem. Ticks are whole seconds. It stops when the quiz
+        /// ends, or when Back leaves the page for good.
         /// </summary>
         private void setTimer()
         {
-            DispatcherTimer timer = new DispatcherTimer();
+            timer = new DispatcherTimer();
             timer.Interval = TimeSpan.FromMilliseconds(1000);
             timer.Tick += new EventHandler(timer_Tick);
             timer.Start();     

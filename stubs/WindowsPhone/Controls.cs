@@ -70,10 +70,17 @@ namespace System.Windows.Navigation
         public IDictionary<string, string> QueryString { get; } = new Dictionary<string, string>();
     }
 
+    public enum NavigationMode
+    {
+        New,
+        Back
+    }
+
     public class NavigationEventArgs : EventArgs
     {
         public Uri Uri { get; set; }
         public object Content { get; set; }
+        public NavigationMode NavigationMode { get; set; }
     }
 
     public class NavigationFailedEventArgs : EventArgs
@@ -101,6 +108,11 @@ namespace System.Windows.Threading
             raised = 0;
             if (!started.Contains(this))
                 started.Add(this);
+        }
+
+        public void Stop()
+        {
+            started.Remove(this);
         }
 
         /// <summary>

@@ -58,8 +58,10 @@ namespace Microsoft.Phone.Controls
             return true;
         }
 
+        // The page left is removed for good, so it hears of it as a Back navigation.
         public void GoBack()
         {
+            ((PhoneApplicationPage)Content).NavigatedFrom(new NavigationEventArgs { NavigationMode = NavigationMode.Back });
             Content = back.Pop();
         }
     }
@@ -73,9 +75,18 @@ namespace Microsoft.Phone.Controls
         {
         }
 
+        protected virtual void OnNavigatedFrom(NavigationEventArgs e)
+        {
+        }
+
         internal void NavigatedTo(NavigationEventArgs e)
         {
             OnNavigatedTo(e);
+        }
+
+        internal void NavigatedFrom(NavigationEventArgs e)
+        {
+            OnNavigatedFrom(e);
         }
     }
 }

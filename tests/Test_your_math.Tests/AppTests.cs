@@ -130,10 +130,14 @@ namespace Test_your_math
         [Fact]
         public void TimerCountsAndFifteenAnswersEndTheQuiz()
         {
-            Page1 page = Open(Start(), 3);
+            App app = Start();
+            Page1 left = Open(app, 1);
+            app.RootFrame.GoBack();
+            Page1 page = Open(app, 3);
             Thread.Sleep(1100);
             DispatcherTimer.RaiseDueTicks();
             Assert.Equal("Time: 1s", Text(page, "textBlock4"));
+            Assert.Equal("", Text(left, "textBlock4"));
 
             for (int i = 0; i < 15; i++)
             {
@@ -147,6 +151,11 @@ namespace Test_your_math
             Assert.Equal("15/15", Text(page, "textBlock3"));
             for (int i = 1; i <= 12; i++)
                 Assert.False(((Button)page.FindName("button" + i)).IsEnabled);
+
+            // The clock stops with the quiz.
+            Thread.Sleep(1100);
+            DispatcherTimer.RaiseDueTicks();
+            Assert.Equal("Time: 1s", Text(page, "textBlock4"));
         }
     }
 }

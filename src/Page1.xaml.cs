@@ -243,18 +243,18 @@ namespace Test_your_math
         private void check()
         {
             // An empty entry is rejected here, before int.Parse can throw on it.
-            if (textBlock2.Text.ToString() == "")
+            if (textBlock2.Text == "")
                 return;
 
             // A wrong answer does nothing. The entry stays on screen so the player can edit it
             // with button11.
             if (znak == "+")
             {
-                if (x + y == int.Parse(textBlock2.Text.ToString()))
+                if (x + y == int.Parse(textBlock2.Text))
                     equals();
             }
 
-            else if (x * y == int.Parse(textBlock2.Text.ToString()))
+            else if (x * y == int.Parse(textBlock2.Text))
                 equals();
         }
 

@@ -16,7 +16,7 @@ namespace Test_your_math
         /// <summary>
         /// This handler is shared by the three level buttons. The "lev" query value is read by
         /// Page1.OnNavigatedTo, and the values "1" and "2" must match the comparisons in
-        /// Page1.equals().
+        /// Page1.nextProblem().
         /// </summary>
         private void button4_Click(object sender, RoutedEventArgs e)
         {

@@ -13,13 +13,13 @@ namespace Test_your_math
         /// <summary>
         /// x and y are the operands of the current problem, and znak holds its operator, either "+"
         /// or "*". check() reads all three, so they must stay unchanged until the next call to
-        /// equals().
+        /// nextProblem().
         /// </summary>
         private int x;
         private int y;
         private string znak;
         /// <summary>
-        /// This counts how many times equals() has run. The call from Loaded is the first, and each
+        /// This counts how many times nextProblem() has run. The call from Loaded is the first, and each
         /// correct answer adds one.
         /// </summary>
         private int ilosc;
@@ -43,7 +43,7 @@ namespace Test_your_math
         {
             base.OnNavigatedTo(e);
             // An absent or unrecognised level, including null, falls through to the last branch in
-            // equals(). That branch uses the widest ranges.
+            // nextProblem(). That branch uses the widest ranges.
             NavigationContext.QueryString.TryGetValue("lev", out level);   
             } 
 
@@ -58,7 +58,7 @@ namespace Test_your_math
         /// Sets up the next problem, or ends the quiz. It is called once on load and then after
         /// each correct answer, so the load call also clears the entry and vibrates.
         /// </summary>
-        private void equals()
+        private void nextProblem()
         {
             textBlock2.Text = "";             
             vc.Start(TimeSpan.FromMilliseconds(100));
@@ -251,11 +251,11 @@ namespace Test_your_math
             if (znak == "+")
             {
                 if (x + y == int.Parse(textBlock2.Text))
-                    equals();
+                    nextProblem();
             }
 
             else if (x * y == int.Parse(textBlock2.Text))
-                equals();
+                nextProblem();
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace Test_your_math
         }
 
         /// <summary>
-        /// textBlock4 is also the source of the final result copied in equals(). Its "Time: Ns"
+        /// textBlock4 is also the source of the final result copied in nextProblem(). Its "Time: Ns"
         /// format is therefore what the player sees at the end.
         /// </summary>
         private void timer_Tick(object sender, EventArgs e)
@@ -307,7 +307,7 @@ namespace Test_your_math
 
         private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
         {
-            equals();
+            nextProblem();
         }
     }
 }
